@@ -1,0 +1,84 @@
+/*
+ * Holds the mutable state of one run: configuration, search inputs, paging position, flags, lists
+ * of targets, results, logs and ids, plus counters and a timestamp. The constructor gives every
+ * list an empty instance and every counter zero, so callers can add to them without null checks.
+ * SetData swaps in whole result and log lists and refreshes LastUpdate.
+ */
+using System.Collections.Generic;
+
+namespace Obsalin
+{
+    public class AppSession
+    {
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public string LastProcess { get; set; }
+        public string SearchKeyword { get; set; }
+        public string Category { get; set; }
+        public int TargetLimit { get; set; }
+        public bool IsDebug { get; set; }
+        public bool IsLoadImage { get; set; }
+        public int Page { get; set; }
+        public int ScrollKe { get; set; }
+
+        public bool IsProcessing { get; set; }
+        public bool IsStopScroll { get; set; }
+        public AppSettings Cfg { get; set; }
+        public List<LeadTarget> Targets { get; set; }
+        public List<Lead> Results { get; set; }
+        public List<Log> Logs { get; set; }
+
+        public List<string> ListIds { get; set; }
+        public List<string> ListIdsStr { get; set; }
+
+        public int JmlInsert { get; set; }
+        public int JmlUpdate { get; set; }
+        public int JmlIgnored { get; set; } 
+
+        public System.DateTime LastUpdate { get; set; }
+
+        /// <summary>
+        /// Page and ScrollKe start at 1, TargetLimit starts at 10, and the strings start empty
+        /// rather than null.
+        /// </summary>
+        public AppSession(string code, string name, AppSettings cfg)
+        {
+            Code = code;
+            Name = name;
+            LastProcess = "";
+            SearchKeyword = "";
+            Category = "";
+            TargetLimit = 10;
+            IsDebug = false;
+            IsLoadImage = false;
+            Page = 1;
+            ScrollKe = 1;
+            IsProcessing = false;
+            IsStopScroll = false;
+            Cfg = cfg;
+            Targets = new List<LeadTarget>();
+            Results = new List<Lead>();
+            Logs = new List<Log>();
+            ListIds = new List<string>();
+            ListIdsStr = new List<string>();
+            JmlInsert = 0;
+            JmlUpdate = 0;
+            JmlIgnored = 0; 
+
+
+            // LastUpdate is always set in UTC, both here and in SetData.
+            LastUpdate = System.DateTime.UtcNow;
+        }
+
+        /// <summary>
+        /// Stores the given list references rather than copying their items, so later changes to
+        /// the caller's lists show up here. Null arguments are stored as given.
+        /// </summary>
+        public void SetData(List<Lead> results, List<Log> logs)
+        {
+            Results = results;
+            Logs = logs;
+            LastUpdate = System.DateTime.UtcNow;
+        }
+    }
+}
