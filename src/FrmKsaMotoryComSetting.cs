@@ -1,4 +1,3 @@
-using Obsalin.Properties;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
@@ -123,7 +122,7 @@ namespace Obsalin
                 this.Session.Cfg.IntervalDetailMin = Convert.ToInt32(this.IntervalDetailMin.Text);
                 this.Session.Cfg.IntervalDetailMax = Convert.ToInt32(this.IntervalDetailMax.Text);
                 this.Session.Cfg.FilterUrls = this.FilterUrls.Text;
-                this.Session.LastUpdate = DateTime.Now;
+                this.Session.LastUpdate = DateTime.UtcNow;
             }catch(Exception ex)
             {
                 App.Debug(string.Format("Line:{0}, {1}", start, ex.Message), "阸队阗阞");
