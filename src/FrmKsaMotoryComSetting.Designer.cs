@@ -13,7 +13,6 @@ namespace Obsalin
                 c.Name = name;
                 c.Location = new Point(x, y);
                 c.Width = width;
-                if (c is Label) c.Height = 23;
                 parent.Controls.Add(c);
                 return c;
             }
