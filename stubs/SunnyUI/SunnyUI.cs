@@ -17,13 +17,12 @@ namespace Sunny.UI
     public class UIEditForm : Form
     {
         protected Button btnOK;
-        protected Button btnCancel;
 
         public UIEditForm()
         {
             Panel foot = new Panel { Dock = DockStyle.Bottom, Height = 44 };
             btnOK = new Button { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK, Size = new System.Drawing.Size(90, 30) };
-            btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Size = btnOK.Size };
+            Button btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Size = btnOK.Size };
             foot.Controls.Add(btnOK);
             foot.Controls.Add(btnCancel);
             foot.Resize += (s, e) =>
