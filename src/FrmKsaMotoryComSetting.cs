@@ -112,20 +112,28 @@ namespace Obsalin
                 }
 
                 start = 3;
+                int intervalListMin = Convert.ToInt32(this.IntervalListMin.Text);
+                int intervalListMax = Convert.ToInt32(this.IntervalListMax.Text);
+                int intervalNextPageMin = Convert.ToInt32(this.IntervalNextPageMin.Text);
+                int intervalNextPageMax = Convert.ToInt32(this.IntervalNextPageMax.Text);
+                int intervalDetailMin = Convert.ToInt32(this.IntervalDetailMin.Text);
+                int intervalDetailMax = Convert.ToInt32(this.IntervalDetailMax.Text);
                 this.Session.Cfg.Username = this.Username.Text;
                 this.Session.Cfg.Password = this.Password.Text.EncryptRSA("");
                 this.Session.Cfg.IsSaveOnlyHasPhone = this.IsSaveOnlyHasPhone.Checked;
-                this.Session.Cfg.IntervalListMin = Convert.ToInt32(this.IntervalListMin.Text);
-                this.Session.Cfg.IntervalListMax = Convert.ToInt32(this.IntervalListMax.Text);
-                this.Session.Cfg.IntervalNextPageMin = Convert.ToInt32(this.IntervalNextPageMin.Text);
-                this.Session.Cfg.IntervalNextPageMax = Convert.ToInt32(this.IntervalNextPageMax.Text);
-                this.Session.Cfg.IntervalDetailMin = Convert.ToInt32(this.IntervalDetailMin.Text);
-                this.Session.Cfg.IntervalDetailMax = Convert.ToInt32(this.IntervalDetailMax.Text);
+                this.Session.Cfg.IntervalListMin = intervalListMin;
+                this.Session.Cfg.IntervalListMax = intervalListMax;
+                this.Session.Cfg.IntervalNextPageMin = intervalNextPageMin;
+                this.Session.Cfg.IntervalNextPageMax = intervalNextPageMax;
+                this.Session.Cfg.IntervalDetailMin = intervalDetailMin;
+                this.Session.Cfg.IntervalDetailMax = intervalDetailMax;
                 this.Session.Cfg.FilterUrls = this.FilterUrls.Text;
                 this.Session.LastUpdate = DateTime.UtcNow;
             }catch(Exception ex)
             {
                 App.Debug(string.Format("Line:{0}, {1}", start, ex.Message), "阸队阗阞");
+                this.DialogResult = DialogResult.None;
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
@@ -169,7 +177,7 @@ namespace Obsalin
             IsSaveOnlyHasPhone.Text = c.IsSaveOnlyHasPhone;
 
             LblInterval.Text = c.Interval;
-            LblIntervalList.Text = c.GetDetail;
+            LblIntervalList.Text = c.GetList;
             LblIntervalNextPage.Text = c.NextPage;
             LblIntervalDetail.Text = c.GetDetail;
             LblSecond1.Text = c.Seconds;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -108,20 +109,30 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void OkWithAFieldThatIsNoNumberReportsTheStepAndKeepsWhatWasSaved()
+        public void OkWithAFieldThatIsNoNumberSavesNothingAndTellsTheUser()
         {
             AppSession session = NewSession();
             StringWriter output = new StringWriter();
             TextWriter console = Console.Out;
             Console.SetOut(output);
+            string told = null;
             try
             {
                 using (FrmKsaMotoryComSetting form = Open(session))
+                using (Timer closer = new Timer { Interval = 200 })
                 {
+                    closer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
+                            if (box != form) { told = box.Text; box.Close(); }
+                    };
+                    closer.Start();
                     Get<TextBox>(form, "Username").Text = "me";
                     Get<TextBox>(form, "IntervalListMin").Text = "4";
                     Get<TextBox>(form, "IntervalListMax").Text = "many";
                     Get<Button>(form, "btnOK").PerformClick();
+                    Assert.Equal(DialogResult.None, form.DialogResult);
+                    Assert.Equal(form.Text, told);
                 }
             }
             finally
@@ -129,9 +140,9 @@ namespace Obsalin.Tests
                 Console.SetOut(console);
             }
             Assert.Contains("Line:3", output.ToString());
-            Assert.Equal("me", session.Cfg.Username);
-            Assert.Equal(4, session.Cfg.IntervalListMin);
-            Assert.Equal(5, session.Cfg.IntervalListMax);
+            AppSettings defaults = new AppSettings();
+            Assert.Equal(defaults.Username, session.Cfg.Username);
+            Assert.Equal(defaults.IntervalListMin, session.Cfg.IntervalListMin);
         }
 
         [Fact]
