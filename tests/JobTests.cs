@@ -123,7 +123,7 @@ namespace Obsalin.Tests
                 {
                     closer.Tick += (s, e) =>
                     {
-                        foreach (Form box in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
+                        foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
                             if (box != form) { told = box.Text; box.Close(); }
                     };
                     closer.Start();
