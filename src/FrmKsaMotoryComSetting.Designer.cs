@@ -68,7 +68,7 @@ namespace Obsalin
             this.FilterUrls = Add(this.TabFilters, new UITextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, "FilterUrls", 10, 40, 445);
             this.FilterUrls.Height = 380;
 
-            this.Load += this.FrmInstagramSetting_Load;
+            this.Load += this.FrmKsaMotoryComSetting_Load;
             this.PhoneFormat.SelectedIndexChanged += this.PhoneFormat_SelectedIndexChanged;
             this.FilterPhoneInitial.TextChanged += this.FilterPhoneInitial_TextChanged;
             this.IsSaveOnlyHasPhone.CheckedChanged += this.IsSaveOnlyHasPhone_CheckedChanged;

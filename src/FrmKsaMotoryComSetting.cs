@@ -63,7 +63,7 @@ namespace Obsalin
             this.Session.Cfg.PhoneFormat = this.PhoneFormat.Text;
             if(SdhInit) SetFilterPhoneInitial();
         }
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        private void FrmKsaMotoryComSetting_Load(object sender, EventArgs e)
         {
             this.SetCfg(this.Session.Cfg);
             this.SdhInit = true;
