@@ -11,7 +11,7 @@ namespace Obsalin
     {
         private AppSession Session;
         private bool SdhInit;
-        private IContainer components;
+        private IContainer components = null;
         private UITabControl Tab1;
         private TabPage TabOptions;
         private TabPage TabFilters;
@@ -49,8 +49,6 @@ namespace Obsalin
 
         public FrmKsaMotoryComSetting(AppSession session)
         {
-            this.SdhInit = false;
-            this.components = null;
             this.InitializeComponent();
             this.Session = session;
             this.TabOptions.BackColor = this.BackColor;
