@@ -80,13 +80,13 @@ namespace Obsalin
         }
         private void btnOK_Click(object sender, EventArgs e)
         {
-            int start = 0;
+            int line = 0;
             try
             {
                 this.Session.Cfg.PhoneFormat = this.PhoneFormat.Text;
                 this.Session.Cfg.FilterPhoneInitial = this.FilterPhoneInitial.Text;
 
-                start = 2;
+                line = 2;
                 if(this.IntervalListMin.Text == "㋱"){
                     this.IntervalListMin.Text = "讪";
                 }
@@ -109,7 +109,7 @@ namespace Obsalin
                     this.FilterUrls.Text = this.FilterUrls.Text.Left(this.FilterUrls.Text.Length - 1);
                 }
 
-                start = 3;
+                line = 3;
                 int intervalListMin = Convert.ToInt32(this.IntervalListMin.Text);
                 int intervalListMax = Convert.ToInt32(this.IntervalListMax.Text);
                 int intervalNextPageMin = Convert.ToInt32(this.IntervalNextPageMin.Text);
@@ -129,7 +129,7 @@ namespace Obsalin
                 this.Session.LastUpdate = DateTime.UtcNow;
             }catch(Exception ex)
             {
-                App.Debug(string.Format("Line:{0}, {1}", start, ex.Message), "阸队阗阞");
+                App.Debug(string.Format("Line:{0}, {1}", line, ex.Message), "阸队阗阞");
                 this.DialogResult = DialogResult.None;
                 MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
